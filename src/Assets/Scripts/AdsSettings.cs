@@ -1,0 +1,6 @@
+// The choices of TsAdsManager's inspector fields.
+public enum AMPosition { Top, Bottom }
+
+public enum AccountName { JalvaNex, DorralorStudio, BrameFen, TalriZa, BrataLio, SelvaLin, RenbeBex }
+
+public enum GameType { Game2D, Game3D }
