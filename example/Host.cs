@@ -27,8 +27,8 @@ public class Host
         else if (w[0] == "click" && w.Length == 2) Tap(w[1], b => b.messageName);
         else if (w[0] == "press" && w.Length == 2) Tap(w[1], b => b.pressedMessageName);
         else if (w[0] == "release" && w.Length == 2) Tap(w[1], b => b.releasedMessageName);
-        else if (w[0] == "drag" && (w.Length == 4 || w.Length == 5) && IsNumber(w, 2)) Drag(w[1], Number(w[2]), Number(w[3]), w.Length == 5 ? (int)Number(w[4]) : 1);
-        else if (w[0] == "wait" && w.Length == 2 && IsNumber(w, 1)) Wait(Number(w[1]));
+        else if (w[0] == "drag" && (w.Length == 4 || w.Length == 5) && IsNumber(w, 2)) Drag(w[1], Scenes.Number(w[2]), Scenes.Number(w[3]), w.Length == 5 ? (int)Scenes.Number(w[4]) : 1);
+        else if (w[0] == "wait" && w.Length == 2 && IsNumber(w, 1)) Wait(Scenes.Number(w[1]));
         else if (w[0] == "look" && w.Length == 2) Look(w[1]);
         else Console.WriteLine("unknown command: " + line.Trim() + " (load SCENE, click NAME, press NAME, release NAME, drag NAME X Y [N], wait SECONDS, look NAME, quit)");
         return true;
@@ -114,5 +114,4 @@ public class Host
         return true;
     }
 
-    static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
 }

@@ -166,5 +166,5 @@ scene12 s12 ResultController
         for (int i = first; i <= last; i++) yield return prefix + i;
     }
 
-    static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
+    internal static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
 }

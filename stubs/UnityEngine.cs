@@ -50,7 +50,7 @@ namespace UnityEngine
             {
                 if (isEnabled == value) return;
                 isEnabled = value;
-                if (this is MonoBehaviour) Engine.Call(this, value ? "OnEnable" : "OnDisable", null);
+                if (!value && this is MonoBehaviour) Engine.Call(this, "OnDisable", null);
             }
         }
     }
@@ -158,7 +158,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00})", x, y); }
     }
 
     public struct Vector3
