@@ -43,6 +43,21 @@ public class EffectTests : GameTest
     }
 
     [Fact]
+    public void SlideEffectTurnsToItsAngleAfterHalfASecondThenGoes()
+    {
+        SlideEffect slide = new GameObject("slide").AddComponent<SlideEffect>();
+        slide.angle = 90;
+        slide.time = 1;
+        slide.speed = 90;
+        slide.axis = "z";
+        host.Wait(0.5f);
+        Assert.Equal(0f, slide.transform.localEulerAngles.z);
+        host.Wait(1.5f);
+        Assert.Equal(90f, slide.transform.localEulerAngles.z, 2);
+        Assert.Null(slide.gameObject.GetComponent<SlideEffect>());
+    }
+
+    [Fact]
     public void ScrollScriptMovesAtItsSpeed()
     {
         GameObject scroll = With<ScrollScript>("scroll");

@@ -39,6 +39,7 @@ wait 1.5
 click btn
 wait 7.5
 click btn
+click btn
 wait 0.5
 drag p2 0 0.5
 wait 1.5
@@ -48,6 +49,7 @@ drag spoon -1 -1 150
 wait 1.5");
         Assert.Equal("ce", Find("chocoa").GetComponent<tk2dSprite>().spriteName);
         Assert.True(Alpha("chocoa2") >= 1);
+        Assert.Contains("btn is disabled", output.ToString());
         AssertNextLeadsTo("scene3");
     }
 
@@ -102,6 +104,7 @@ wait 2
 release machine");
         float released = Find("dp").transform.localPosition.x;
         Assert.True(released > -2);
+        Assert.True(Alpha("gg") > 0.7f);
         Play("wait 1");
         Assert.True(Find("dp").transform.localPosition.x < released - 0.2f);
         Assert.False(Find("msound").GetComponent<AudioSource>().isPlaying);
@@ -140,6 +143,7 @@ wait 4.5
 release machine
 wait 1.5");
         Assert.Contains("Unity ad shown", output.ToString());
+        Assert.True(Alpha("layer1") > 0.7f);
         AssertNextLeadsTo("scene7");
     }
 

@@ -137,7 +137,7 @@ public class ChocolateLevelController : MonoBehaviour {
             GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             iTween.RotateTo(GameObject.Find("btn"), iTween.Hash("z", -180, "easeType", "linear", "time", 0.8f, "islocal", true, "oncomplete", "", "oncompleteTarget", this.gameObject));
             Invoke("p2Plate", 0.31f);
-            GameObject.Find("btn").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("btn").GetComponent<tk2dButton>().enabled = false;
         }
         if (counter == 2) {
             print(counter);

@@ -5,6 +5,7 @@ public class KitchenSceneController : MonoBehaviour {
 
 	int cn;
 	bool cnw;
+	bool fading;
 	public static bool barVal;
 	public static bool barVal2;
 	int counter1,counter2;
@@ -46,7 +47,11 @@ public class KitchenSceneController : MonoBehaviour {
 			{
 				GameObject.Find("msound").GetComponent<AudioSource>().Play();
 			}
-			StartCoroutine(opacitychangemeat());
+			if(fading==false)
+			{
+				fading=true;
+				StartCoroutine(opacitychangemeat());
+			}
 		}
 		else if(GameObject.Find("dp").transform.localPosition.x >-3.1f && barVal2==true)
 		{

@@ -239,7 +239,7 @@ public class Drag3 : MonoBehaviour {
 		}
 		if (gameObject.transform.name == "knife" && GameManager.Instance.KnifeStepTwo) 
 		{
-			GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
+			GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
 			iTween.Resume(GameObject.Find("knife"));
 			GameObject.Find ("knife").transform.localPosition = new Vector3 (-2.26f, -0.29f, 0f);
 		}
@@ -250,7 +250,7 @@ public class Drag3 : MonoBehaviour {
 		}
 		if (gameObject.transform.name == "knife" && GameManager.Instance.KnifeStepFive) 
 		{
-			GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
+			GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
 			iTween.Resume(GameObject.Find("knife"));
 		}
 		if (gameObject.transform.name == "knife" && GameManager.Instance.KnifeStepFour)

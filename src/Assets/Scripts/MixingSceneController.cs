@@ -6,6 +6,7 @@ public class MixingSceneController : MonoBehaviour {
 	private int cn;
 	private int fr;
 	private bool cnw;
+	private bool fading;
 	public static bool barVal;
 	public static bool barVal2;
 
@@ -60,7 +61,11 @@ public class MixingSceneController : MonoBehaviour {
 			  	{
 				GameObject.Find("msound").GetComponent<AudioSource> ().Play();
 			  	}
-			  	StartCoroutine(opacitychangemeat());
+			  	if(fading==false)
+			  	{
+			  		fading=true;
+			  		StartCoroutine(opacitychangemeat());
+			  	}
 		}
 		else if(GameObject.Find("dp").transform.localPosition.x>-3.1f && barVal2==true)
 		{

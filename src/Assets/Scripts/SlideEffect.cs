@@ -3,11 +3,12 @@ using System.Collections;
 
 public class SlideEffect : MonoBehaviour {
     public static bool isSlideEffectDone = true;
-    float angle=0;
-	float time=0;
-	float speed=0;
-	string axis;
+    public float angle=0;
+	public float time=0;
+	public float speed=0;
+	public string axis;
 	
+	public SlideEffect(){}
 
 	public SlideEffect(float angle, float time,float speed, string axis){
 		this.angle = angle;
@@ -18,7 +19,7 @@ public class SlideEffect : MonoBehaviour {
 
     void Start()
     {
-
+        StartCoroutine(slideEffect(angle, time, speed, axis));
     }
 
     IEnumerator slideEffect(float angle, float time, float speed, string axis)
