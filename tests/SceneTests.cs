@@ -170,7 +170,7 @@ wait 1
 drag b4a -2.5 -1
 wait 1");
         Assert.Equal("REd", Find("red").GetComponent<tk2dSprite>().spriteName);
-        Assert.False(GameManager.Instance.ToggleTwo);
+        Assert.False(GameManager.Instance.TrayStepTwo);
         AssertNextLeadsTo("scene9");
     }
 
@@ -220,7 +220,7 @@ drag k3 -0.1 0.3
 wait 0.5");
         Assert.True(Alpha("y1l") >= 1 && Alpha("y2l") >= 1);
         AssertAt("c2", -0.65f, -0.5f);
-        Assert.Equal(3, GameManager.Instance.DirtCountFour);
+        Assert.Equal(3, GameManager.Instance.CakePiecesPlaced);
         Assert.Equal(1, Alpha("k3a"));
         AssertNextLeadsTo("scene11");
     }
@@ -258,8 +258,8 @@ click b5
 click t20
 wait 0.5");
         Assert.Contains("b2 is disabled", output.ToString());
-        Assert.Equal(new[] { 1, 2, 3, 1, 4 }, new[] { GameManager.Instance.WashStepOne, GameManager.Instance.WashStepTwo,
-            GameManager.Instance.WashStepThree, GameManager.Instance.WashStepFour, GameManager.Instance.WashStepFive });
+        Assert.Equal(new[] { 1, 2, 3, 1, 4 }, new[] { GameManager.Instance.PickOne, GameManager.Instance.PickTwo,
+            GameManager.Instance.PickThree, GameManager.Instance.PickFour, GameManager.Instance.PickFive });
         Assert.Equal("c18", Find("c10").GetComponent<tk2dSprite>().spriteName);
         AssertAt("next", 1.8f, 1.5f);
         Play("click next");
@@ -269,8 +269,8 @@ wait 0.5");
     [Fact]
     public void Scene12ShowsThePicksAndStartsAgain()
     {
-        GameManager.Instance.WashStepOne = 4;
-        GameManager.Instance.WashStepFive = 2;
+        GameManager.Instance.PickOne = 4;
+        GameManager.Instance.PickFive = 2;
         GameManager.Instance.KnifeStepSix = true;
         Play(@"load scene12
 wait 1.2
@@ -282,12 +282,12 @@ click rate");
         Assert.Contains("OpenURL market://details?id=com.example.chocolatecake", output.ToString());
         Play("click home");
         Assert.Equal("scene1", Engine.loadedLevel);
-        Assert.Equal(0, GameManager.Instance.WashStepOne);
+        Assert.Equal(0, GameManager.Instance.PickOne);
         Assert.False(GameManager.Instance.KnifeStepSix);
-        GameManager.Instance.DirtCountThree = 1;
+        GameManager.Instance.ChocolatePiecesPlaced = 1;
         Play(@"load scene12
 click replay");
         Assert.Equal("scene2", Engine.loadedLevel);
-        Assert.Equal(0, GameManager.Instance.DirtCountThree);
+        Assert.Equal(0, GameManager.Instance.ChocolatePiecesPlaced);
     }
 }

@@ -118,7 +118,7 @@ public class PuzzleController : MonoBehaviour
 		counter1=true ;
 
 		firstPickCount++;
-		GameManager.Instance.WashStepOne = num1 ;
+		GameManager.Instance.PickOne = num1 ;
 
 		GameObject.Find ("u2").GetComponent<AudioSource> ().Play ();
 
@@ -161,7 +161,7 @@ public class PuzzleController : MonoBehaviour
 		
 		GameObject.Find ("b4").GetComponent<tk2dButton>().enabled = true ;
 		GameObject.Find ("b4").AddComponent<ScaleBtnEffect>();
-		GameManager.Instance.WashStepTwo = num2 ;
+		GameManager.Instance.PickTwo = num2 ;
 		GameObject.Find ("u2").GetComponent<AudioSource> ().Play ();
 
 		GameObject.Find ("c6").GetComponent<tk2dSprite>().color = new Color(1,1,1,1) ;
@@ -209,7 +209,7 @@ public class PuzzleController : MonoBehaviour
 		GameObject.Find ("b5").GetComponent<tk2dButton>().enabled = true ;
 		GameObject.Find ("u2").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("c9").GetComponent<tk2dSprite>().color = new Color(1,1,1,1) ;
-		GameManager.Instance.WashStepThree = num3 ;
+		GameManager.Instance.PickThree = num3 ;
 		if(num3 == 1 )
 		{
 			print ("br3 1");
@@ -245,7 +245,7 @@ public class PuzzleController : MonoBehaviour
 		GameObject.Find ("b1").AddComponent<ScaleBtnEffect>();
 		GameObject.Find ("u2").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("c8").GetComponent<tk2dSprite>().color = new Color(1,1,1,1) ;
-		GameManager.Instance.WashStepFour = num4 ;
+		GameManager.Instance.PickFour = num4 ;
 		if(num4 == 1 )
 		{
 			print ("br4 1");
@@ -277,7 +277,7 @@ public class PuzzleController : MonoBehaviour
 		iTween.Resume (GameObject.Find("b4"));
 		iTween.Resume (GameObject.Find("b5"));
 		GameObject.Find ("c10").GetComponent<tk2dSprite>().color = new Color(1,1,1,1) ;
-		GameManager.Instance.WashStepFive = num5 ;
+		GameManager.Instance.PickFive = num5 ;
 		GameObject.Find ("u2").GetComponent<AudioSource> ().Play ();
 		if(num5 == 1 )
 		{

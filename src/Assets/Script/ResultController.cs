@@ -5,98 +5,98 @@ public class ResultController : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		if(GameManager.Instance.WashStepOne == 1 )
+		if(GameManager.Instance.PickOne == 1 )
 		{
 			GameObject.Find ("c4").GetComponent<tk2dSprite>().SetSprite("c1") ;
 			GameObject.Find ("c5").GetComponent<tk2dSprite>().SetSprite("c1") ;
 		}
-		if(GameManager.Instance.WashStepOne == 2 )
+		if(GameManager.Instance.PickOne == 2 )
 		{
 			
 			GameObject.Find ("c4").GetComponent<tk2dSprite>().SetSprite("c4") ;
 			GameObject.Find ("c5").GetComponent<tk2dSprite>().SetSprite("c4") ;
 		}
-		if(GameManager.Instance.WashStepOne == 3 )
+		if(GameManager.Instance.PickOne == 3 )
 		{
 			GameObject.Find ("c4").GetComponent<tk2dSprite>().SetSprite("c3") ;
 			GameObject.Find ("c5").GetComponent<tk2dSprite>().SetSprite("c3") ;
 		}
-		if(GameManager.Instance.WashStepOne == 4 )
+		if(GameManager.Instance.PickOne == 4 )
 		{
 			GameObject.Find ("c4").GetComponent<tk2dSprite>().SetSprite("c2") ;
 			GameObject.Find ("c5").GetComponent<tk2dSprite>().SetSprite("c2") ;
 		}
 		
-		if(GameManager.Instance.WashStepTwo == 1 )
+		if(GameManager.Instance.PickTwo == 1 )
 		{
 			GameObject.Find ("c6").GetComponent<tk2dSprite>().SetSprite("c7") ;
 			GameObject.Find ("c7").GetComponent<tk2dSprite>().SetSprite("c7") ;
 		}
-		if(GameManager.Instance.WashStepTwo == 2 )
+		if(GameManager.Instance.PickTwo == 2 )
 		{
 			GameObject.Find ("c6").GetComponent<tk2dSprite>().SetSprite("c5") ;
 			GameObject.Find ("c7").GetComponent<tk2dSprite>().SetSprite("c5") ;
 		}
-		if(GameManager.Instance.WashStepTwo == 3 )
+		if(GameManager.Instance.PickTwo == 3 )
 		{
 			GameObject.Find ("c6").GetComponent<tk2dSprite>().SetSprite("c6") ;
 			GameObject.Find ("c7").GetComponent<tk2dSprite>().SetSprite("c6") ;
 		}
-		if(GameManager.Instance.WashStepTwo == 4 )
+		if(GameManager.Instance.PickTwo == 4 )
 		{
 			GameObject.Find ("c6").GetComponent<tk2dSprite>().SetSprite("c8") ;
 			GameObject.Find ("c7").GetComponent<tk2dSprite>().SetSprite("c8") ;
 		}
 		
-		if(GameManager.Instance.WashStepThree == 1 )
+		if(GameManager.Instance.PickThree == 1 )
 		{
 			GameObject.Find ("c9").GetComponent<tk2dSprite>().SetSprite("c9") ;
 		}
-		if(GameManager.Instance.WashStepThree == 2 )
+		if(GameManager.Instance.PickThree == 2 )
 		{
 
 			GameObject.Find ("c9").GetComponent<tk2dSprite>().SetSprite("c11") ;
 		}
-		if(GameManager.Instance.WashStepThree == 3 )
+		if(GameManager.Instance.PickThree == 3 )
 		{
 
 			GameObject.Find ("c9").GetComponent<tk2dSprite>().SetSprite("c12") ;
 		}
-		if(GameManager.Instance.WashStepThree == 4 )
+		if(GameManager.Instance.PickThree == 4 )
 		{
 
 			GameObject.Find ("c9").GetComponent<tk2dSprite>().SetSprite("c10") ;
 		}
-		if(GameManager.Instance.WashStepFour == 1 )
+		if(GameManager.Instance.PickFour == 1 )
 		{
 
 			GameObject.Find ("c8").GetComponent<tk2dSprite>().SetSprite("c13") ;
 		}
-		if(GameManager.Instance.WashStepFour == 2 )
+		if(GameManager.Instance.PickFour == 2 )
 		{
 			GameObject.Find ("c8").GetComponent<tk2dSprite>().SetSprite("c14") ;
 		}
-		if(GameManager.Instance.WashStepFour == 3 )
+		if(GameManager.Instance.PickFour == 3 )
 		{
 			GameObject.Find ("c8").GetComponent<tk2dSprite>().SetSprite("c15") ;
 		}
-		if(GameManager.Instance.WashStepFour == 4 )
+		if(GameManager.Instance.PickFour == 4 )
 		{
 			GameObject.Find ("c8").GetComponent<tk2dSprite>().SetSprite("c16") ;
 		}
-		if(GameManager.Instance.WashStepFive == 1 )
+		if(GameManager.Instance.PickFive == 1 )
 		{
 			GameObject.Find ("c10").GetComponent<tk2dSprite>().SetSprite("c17") ;
 		}
-		if(GameManager.Instance.WashStepFive == 2 )
+		if(GameManager.Instance.PickFive == 2 )
 		{
 			GameObject.Find ("c10").GetComponent<tk2dSprite>().SetSprite("c20") ;
 		}
-		if(GameManager.Instance.WashStepFive == 3 )
+		if(GameManager.Instance.PickFive == 3 )
 		{
 			GameObject.Find ("c10").GetComponent<tk2dSprite>().SetSprite("c19") ;
 		}
-		if(GameManager.Instance.WashStepFive == 4 )
+		if(GameManager.Instance.PickFive == 4 )
 		{
 			GameObject.Find ("c10").GetComponent<tk2dSprite>().SetSprite("c18") ;
 		}
@@ -132,23 +132,23 @@ public class ResultController : MonoBehaviour
 	{
 		GameManager.Instance.EggOne=false;
 		GameManager.Instance.EggTwo=false;
-		GameManager.Instance.SpecialOne=false;
-		GameManager.Instance.SpecialTwo=false;
-		GameManager.Instance.ToggleOne=false;
-		GameManager.Instance.ToggleTwo=false;
+		GameManager.Instance.SpoonStepOne=false;
+		GameManager.Instance.SpoonStepTwo=false;
+		GameManager.Instance.TrayStepOne=false;
+		GameManager.Instance.TrayStepTwo=false;
 		GameManager.Instance.KnifeStepOne=false;
 		GameManager.Instance.KnifeStepTwo=false;
 		GameManager.Instance.KnifeStepThree=false;
 		GameManager.Instance.KnifeStepFour=false;
 		GameManager.Instance.KnifeStepFive=false;
 		GameManager.Instance.KnifeStepSix=false;
-		GameManager.Instance.WashStepOne=0;
-		GameManager.Instance.WashStepTwo=0;
-		GameManager.Instance.WashStepThree=0;
-		GameManager.Instance.WashStepFour=0;
-		GameManager.Instance.WashStepFive=0;
-		GameManager.Instance.DirtCountThree=0;
-		GameManager.Instance.DirtCountFour=0;
+		GameManager.Instance.PickOne=0;
+		GameManager.Instance.PickTwo=0;
+		GameManager.Instance.PickThree=0;
+		GameManager.Instance.PickFour=0;
+		GameManager.Instance.PickFive=0;
+		GameManager.Instance.ChocolatePiecesPlaced=0;
+		GameManager.Instance.CakePiecesPlaced=0;
 		
 		Application.LoadLevel ("scene1");
 	}
@@ -157,23 +157,23 @@ public class ResultController : MonoBehaviour
 	{
 		GameManager.Instance.EggOne=false;
 		GameManager.Instance.EggTwo=false;
-		GameManager.Instance.SpecialOne=false;
-		GameManager.Instance.SpecialTwo=false;
-		GameManager.Instance.ToggleOne=false;
-		GameManager.Instance.ToggleTwo=false;
+		GameManager.Instance.SpoonStepOne=false;
+		GameManager.Instance.SpoonStepTwo=false;
+		GameManager.Instance.TrayStepOne=false;
+		GameManager.Instance.TrayStepTwo=false;
 		GameManager.Instance.KnifeStepOne=false;
 		GameManager.Instance.KnifeStepTwo=false;
 		GameManager.Instance.KnifeStepThree=false;
 		GameManager.Instance.KnifeStepFour=false;
 		GameManager.Instance.KnifeStepFive=false;
 		GameManager.Instance.KnifeStepSix=false;
-		GameManager.Instance.WashStepOne=0;
-		GameManager.Instance.WashStepTwo=0;
-		GameManager.Instance.WashStepThree=0;
-		GameManager.Instance.WashStepFour=0;
-		GameManager.Instance.WashStepFive=0;
-		GameManager.Instance.DirtCountThree=0;
-		GameManager.Instance.DirtCountFour=0;
+		GameManager.Instance.PickOne=0;
+		GameManager.Instance.PickTwo=0;
+		GameManager.Instance.PickThree=0;
+		GameManager.Instance.PickFour=0;
+		GameManager.Instance.PickFive=0;
+		GameManager.Instance.ChocolatePiecesPlaced=0;
+		GameManager.Instance.CakePiecesPlaced=0;
 		
 		Application.LoadLevel ("scene2");
 	}

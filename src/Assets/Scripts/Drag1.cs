@@ -89,14 +89,14 @@ public class Drag1 : MonoBehaviour
             GameObject.Find("o1").GetComponent<AudioSource>().Play();
             downArrow(-.21f, .34f);
         }
-        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpecialOne)
+        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpoonStepOne)
         {
             gameObject.GetComponent<tk2dSprite>().SortingOrder = 210;
             GameObject.Find("i1").GetComponent<AudioSource>().Play();
             iTween.Pause(GameObject.Find("chamag"));
             downArrow(-2.19f, 0);
         }
-        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpecialTwo)
+        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpoonStepTwo)
         {
             gameObject.GetComponent<tk2dSprite>().SortingOrder = 210;
             iTween.Pause(GameObject.Find("chamag"));
@@ -167,7 +167,7 @@ public class Drag1 : MonoBehaviour
             GameObject.Find("i1").GetComponent<AudioSource>().Play();
             GameObject.Find("chocolayer").GetComponent<tk2dSprite>().SortingOrder = 142;
         }
-        if (gameObject.transform.name == "b4a" && GameManager.Instance.ToggleOne)
+        if (gameObject.transform.name == "b4a" && GameManager.Instance.TrayStepOne)
         {
             gameObject.GetComponent<tk2dSprite>().SortingOrder = 140;
             iTween.Pause(GameObject.Find("b4a"));
@@ -175,7 +175,7 @@ public class Drag1 : MonoBehaviour
             GameObject.Find("i1").GetComponent<AudioSource>().Play();
             GameObject.Find("clayer").GetComponent<tk2dSprite>().SortingOrder = 142;
         }
-        if (gameObject.transform.name == "b4a" && GameManager.Instance.ToggleTwo)
+        if (gameObject.transform.name == "b4a" && GameManager.Instance.TrayStepTwo)
         {
             gameObject.GetComponent<tk2dSprite>().SortingOrder = 340;
             iTween.Pause(GameObject.Find("b4a"));
@@ -333,7 +333,7 @@ public class Drag1 : MonoBehaviour
         }
         if (gameObject.transform.name == "chamag")
         {
-            if (gameObject.transform.position.x > -3.17f && gameObject.transform.position.y > -1.53f && gameObject.transform.position.x < -1f && gameObject.transform.position.y < .2f && GameManager.Instance.SpecialOne)
+            if (gameObject.transform.position.x > -3.17f && gameObject.transform.position.y > -1.53f && gameObject.transform.position.x < -1f && gameObject.transform.position.y < .2f && GameManager.Instance.SpoonStepOne)
             {
 
                 Destroy(GameObject.Find("chamag").GetComponent<Drag1>());
@@ -341,14 +341,14 @@ public class Drag1 : MonoBehaviour
                 iTween.Pause(GameObject.Find("chamag"));
                 GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("chamag").transform.localPosition = new Vector3(-2.35f, -.9f, 0);
-                GameManager.Instance.SpecialOne = false;
+                GameManager.Instance.SpoonStepOne = false;
                 GameObject.Find("s4").GetComponent<MixingSceneController>().SPn2Move();
 
             }
         }
         if (gameObject.transform.name == "chamag")
         {
-            if (gameObject.transform.position.x > .51f && gameObject.transform.position.y > -2.0f && gameObject.transform.position.x <3f && gameObject.transform.position.y < 1f && GameManager.Instance.SpecialTwo)
+            if (gameObject.transform.position.x > .51f && gameObject.transform.position.y > -2.0f && gameObject.transform.position.x <3f && gameObject.transform.position.y < 1f && GameManager.Instance.SpoonStepTwo)
             {
                
                 print("ju");
@@ -358,7 +358,7 @@ public class Drag1 : MonoBehaviour
                 GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("chamag").transform.localPosition = new Vector3(1.9f, 0, 0);
                 GameObject.Find("yu").GetComponent<tk2dSprite>().SortingOrder = 200;
-                GameManager.Instance.SpecialTwo = false;
+                GameManager.Instance.SpoonStepTwo = false;
                 GameObject.Find("s4").GetComponent<MixingSceneController>().SponSceneBahir();
 
             }
@@ -471,7 +471,7 @@ public class Drag1 : MonoBehaviour
         }
         if (gameObject.transform.name == "b4a")
         {
-            if (gameObject.transform.position.x > -.28f && gameObject.transform.position.y > -2.82f && gameObject.transform.position.x < 4.32f && gameObject.transform.position.y < .65f && GameManager.Instance.ToggleOne)
+            if (gameObject.transform.position.x > -.28f && gameObject.transform.position.y > -2.82f && gameObject.transform.position.x < 4.32f && gameObject.transform.position.y < .65f && GameManager.Instance.TrayStepOne)
             {
                 Destroy(GameObject.Find("b4a").GetComponent<Drag1>());
                 Destroy(GameObject.Find("b4a").GetComponent<BoxCollider>());
@@ -479,7 +479,7 @@ public class Drag1 : MonoBehaviour
                 GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("b4a").GetComponent<tk2dSprite>().SetSprite("small1");
                 GameObject.Find("b4a").transform.localPosition = new Vector3(1.9f, -1.22f, 0);
-                GameManager.Instance.ToggleOne = false;
+                GameManager.Instance.TrayStepOne = false;
                 GameObject.Find("g2").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("clayer").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("s8").GetComponent<RedButtonSceneController>().indicatoin();
@@ -487,14 +487,14 @@ public class Drag1 : MonoBehaviour
         }
         if (gameObject.transform.name == "b4a")
         {
-            if (gameObject.transform.position.x > -4.52f && gameObject.transform.position.y > -2.81f && gameObject.transform.position.x < -1.05f && gameObject.transform.position.y < .57f && GameManager.Instance.ToggleTwo)
+            if (gameObject.transform.position.x > -4.52f && gameObject.transform.position.y > -2.81f && gameObject.transform.position.x < -1.05f && gameObject.transform.position.y < .57f && GameManager.Instance.TrayStepTwo)
             {
                 Destroy(GameObject.Find("b4a").GetComponent<Drag1>());
                 Destroy(GameObject.Find("b4a").GetComponent<BoxCollider>());
                 iTween.Pause(GameObject.Find("b4a"));
                 GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("b4a").transform.localPosition = new Vector3(-2.75f, -1.6f, 0);
-                GameManager.Instance.ToggleTwo = false;
+                GameManager.Instance.TrayStepTwo = false;
                 GameObject.Find("s8").GetComponent<RedButtonSceneController>().lastt();
             }
         }
@@ -564,12 +564,12 @@ public class Drag1 : MonoBehaviour
             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             iTween.Resume(GameObject.Find("egg2"));
         }
-        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpecialOne)
+        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpoonStepOne)
         {
             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             iTween.Resume(GameObject.Find("chamag"));
         }
-        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpecialTwo)
+        if (gameObject.transform.name == "chamag" && GameManager.Instance.SpoonStepTwo)
         {
             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             iTween.Resume(GameObject.Find("chamag"));
@@ -626,12 +626,12 @@ public class Drag1 : MonoBehaviour
             downArrow(2.0f, .24f);
             iTween.Resume(GameObject.Find("b2"));
         }
-        if (gameObject.transform.name == "b4a" && GameManager.Instance.ToggleOne)
+        if (gameObject.transform.name == "b4a" && GameManager.Instance.TrayStepOne)
         {
             GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             iTween.Resume(GameObject.Find("b4a"));
         }
-        if (gameObject.transform.name == "b4a" && GameManager.Instance.ToggleTwo)
+        if (gameObject.transform.name == "b4a" && GameManager.Instance.TrayStepTwo)
         {
             GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             iTween.Resume(GameObject.Find("b4a"));

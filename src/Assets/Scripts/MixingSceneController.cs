@@ -85,7 +85,7 @@ public class MixingSceneController : MonoBehaviour {
 	
 	private void SpnDrag()
 	{
-		GameManager.Instance.SpecialOne=true;
+		GameManager.Instance.SpoonStepOne=true;
 		GameObject.Find("chamag").AddComponent<ScaleBtnEffect>();
 		GameObject.Find("chamag").AddComponent<Drag1>();	
 	}
@@ -110,7 +110,7 @@ public class MixingSceneController : MonoBehaviour {
 		
 		iTween.Resume(GameObject.Find("chamag"));
 		
-		GameManager.Instance.SpecialTwo=true;
+		GameManager.Instance.SpoonStepTwo=true;
 		GameObject.Find("chamag").GetComponent<ScaleBtnEffect>().enabled=true;
 	
 		GameObject.Find("chamag").AddComponent<Drag1>();		

@@ -11,7 +11,7 @@ public class RedButtonSceneController : MonoBehaviour {
 		GameObject.Find("b4a").AddComponent<ScaleBtnEffect>();
 		GameObject.Find("b4a").AddComponent<Drag1>();
 
-		GameManager.Instance.ToggleOne = true;
+		GameManager.Instance.TrayStepOne = true;
 	}
 	
 	// Update is called once per frame
@@ -75,7 +75,7 @@ public class RedButtonSceneController : MonoBehaviour {
 		downArrow1(1.84f,-2.36f);
 		GameObject.Find("b4a").AddComponent<ScaleBtnEffect>();
 		GameObject.Find("b4a").AddComponent<Drag1>();
-		GameManager.Instance.ToggleTwo = true;
+		GameManager.Instance.TrayStepTwo = true;
 	}
 	void indi()
 	{

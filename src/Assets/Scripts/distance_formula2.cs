@@ -28,8 +28,8 @@ public class distance_formula2  : MonoBehaviour {
                         this.gameObject.GetComponent<tk2dSprite>().SortingOrder = 0;
 
                         GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
-                        GameManager.Instance.DirtCountThree++;
-                        if (GameManager.Instance.DirtCountThree == 1)
+                        GameManager.Instance.ChocolatePiecesPlaced++;
+                        if (GameManager.Instance.ChocolatePiecesPlaced == 1)
                         {
                              GameObject.Find("s2").GetComponent<ChocolateLevelController>().ChocoStep();
                            

@@ -27,8 +27,8 @@ public class distance_formula3  : MonoBehaviour {
                         GameObject.Find(second_object).GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
                         this.gameObject.GetComponent<tk2dSprite>().SortingOrder = 0;
                         GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
-                        GameManager.Instance.DirtCountFour++;
-                        if (GameManager.Instance.DirtCountFour == 1)
+                        GameManager.Instance.CakePiecesPlaced++;
+                        if (GameManager.Instance.CakePiecesPlaced == 1)
                         {
                             GameObject.Find("s10").GetComponent<KnifeMover>().K1S();
                            
@@ -36,7 +36,7 @@ public class distance_formula3  : MonoBehaviour {
                             GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                             GameObject.Find("o").GetComponent<AudioSource>().Play();
                         }
-                        if (GameManager.Instance.DirtCountFour == 2)
+                        if (GameManager.Instance.CakePiecesPlaced == 2)
                         {
                             
                             GameObject.Find("s10").GetComponent<KnifeMover>().K2S();
@@ -44,7 +44,7 @@ public class distance_formula3  : MonoBehaviour {
                             GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                             GameObject.Find("o").GetComponent<AudioSource>().Play();
                         }
-                        if (GameManager.Instance.DirtCountFour == 3)
+                        if (GameManager.Instance.CakePiecesPlaced == 3)
                         {
                             GameObject.Find("s10").GetComponent<KnifeMover>().K3S();
                             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);

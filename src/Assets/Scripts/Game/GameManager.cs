@@ -93,14 +93,14 @@ public class GameManager {
 
 	public string s_DialogObjectName = string.Empty;
 
-	public int DirtCountThree,DirtCountFour;
+	public int ChocolatePiecesPlaced,CakePiecesPlaced;
 
 	public bool EggOne;
 	public bool EggTwo;
-	public bool SpecialOne;
-	public bool SpecialTwo;
-	public bool ToggleOne;
-	public bool ToggleTwo;
+	public bool SpoonStepOne;
+	public bool SpoonStepTwo;
+	public bool TrayStepOne;
+	public bool TrayStepTwo;
 	public bool KnifeStepOne;
 	public bool KnifeStepTwo;
 	public bool KnifeStepThree;
@@ -108,9 +108,9 @@ public class GameManager {
 	public bool KnifeStepFive;
 	public bool KnifeStepSix;
 
-	public int WashStepOne;
-	public int WashStepTwo;
-	public int WashStepThree;
-	public int WashStepFour;
-	public int WashStepFive;
+	public int PickOne;
+	public int PickTwo;
+	public int PickThree;
+	public int PickFour;
+	public int PickFive;
 }
