@@ -384,7 +384,7 @@ public class Drag1 : MonoBehaviour
                 iTween.Pause(GameObject.Find("sugar"));
                 GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("sugar").transform.localPosition = new Vector3(1.3f, .62f, 0);
-                GameObject.Find("s5").GetComponent<SugarSceneController>().FlourRotate();
+                GameObject.Find("s5").GetComponent<SugarSceneController>().SugarRotate();
 
             }
         }
@@ -398,7 +398,7 @@ public class Drag1 : MonoBehaviour
                 iTween.Pause(GameObject.Find("bsugar"));
                 GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("bsugar").transform.localPosition = new Vector3(1.3f, .62f, 0);
-                GameObject.Find("s5").GetComponent<SugarSceneController>().SodaRotate();
+                GameObject.Find("s5").GetComponent<SugarSceneController>().BrownSugarRotate();
 
             }
         }
@@ -482,7 +482,7 @@ public class Drag1 : MonoBehaviour
                 GameManager.Instance.TrayStepOne = false;
                 GameObject.Find("g2").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("clayer").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
-                GameObject.Find("s8").GetComponent<RedButtonSceneController>().indicatoin();
+                GameObject.Find("s8").GetComponent<RedButtonSceneController>().indication();
             }
         }
         if (gameObject.transform.name == "b4a")
@@ -495,7 +495,7 @@ public class Drag1 : MonoBehaviour
                 GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("b4a").transform.localPosition = new Vector3(-2.75f, -1.6f, 0);
                 GameManager.Instance.TrayStepTwo = false;
-                GameObject.Find("s8").GetComponent<RedButtonSceneController>().lastt();
+                GameObject.Find("s8").GetComponent<RedButtonSceneController>().lastStep();
             }
         }
         if (gameObject.transform.name == "b5")

@@ -179,7 +179,7 @@ public class Drag3 : MonoBehaviour {
 							GameObject.Find("o1").GetComponent<tk2dSprite>().transform.parent = GameObject.Find("knife").transform;
 							GameObject.Find("o1").transform.localPosition =new Vector3(-0.05f,-0.41f,0);
 							Destroy(GameObject.Find("knife").GetComponent<Drag3> ());
-							GameObject.Find ("s10").GetComponent<KnifeMover>().knifeaMove ();
+							GameObject.Find ("s10").GetComponent<KnifeMover>().knife5Move ();
 						}
 					}
 				}
@@ -207,7 +207,7 @@ public class Drag3 : MonoBehaviour {
 								GameManager.Instance.KnifeStepSix = false;
 								GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
 								Destroy(GameObject.Find("knife").GetComponent<Drag3> ());
-							GameObject.Find ("s10").GetComponent<KnifeMover>().knife9Move ();
+							GameObject.Find ("s10").GetComponent<KnifeMover>().knife6Move ();
 							}
 
 						}

@@ -50,7 +50,7 @@ public class KitchenSceneController : MonoBehaviour {
 			if(fading==false)
 			{
 				fading=true;
-				StartCoroutine(opacitychangemeat());
+				StartCoroutine(changeOpacity());
 			}
 		}
 		else if(GameObject.Find("dp").transform.localPosition.x >-3.1f && barVal2==true)
@@ -64,7 +64,7 @@ public class KitchenSceneController : MonoBehaviour {
 		
 	}
 
-	IEnumerator opacitychangemeat()
+	IEnumerator changeOpacity()
 	{
 		while(GameObject.Find("layer1").GetComponent<tk2dSprite>().color.a >0)
 		{
@@ -171,7 +171,7 @@ public class KitchenSceneController : MonoBehaviour {
 	}
 	public void MachineRotator1()
 	{
-		ResetIndicator(0f,0f);
+		ShowIndicator(0f,0f);
 		barmove();
 	}
 	void machinedown()
@@ -215,7 +215,7 @@ public class KitchenSceneController : MonoBehaviour {
 		GameObject.Find("Arrow1").AddComponent<DownArrowEffect>();
 		GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,1);
 	}
-	public void ResetIndicator(float pX,float pY)
+	public void ShowIndicator(float pX,float pY)
 	{
 		GameObject.Find("ind").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0);
 		iTween.Stop(GameObject.Find("ind"));

@@ -63,7 +63,7 @@ public class KnifeMover : MonoBehaviour {
 		GameManager.Instance.KnifeStepFive=true;
 		knifeDrag();
 	}
-	public void knifeaMove()
+	public void knife5Move()
 	{
 		iTween.MoveTo(GameObject.Find("knife"), iTween.Hash("x",-2.31f,"y",-0.67f,"time",0.5f,"easetype",iTween.EaseType.linear,"oncomplete","knifeStep6","oncompleteTarget",gameObject,"islocal",true));
 	}
@@ -72,7 +72,7 @@ public class KnifeMover : MonoBehaviour {
 		GameManager.Instance.KnifeStepSix=true;
 		knifeDrag();
 	}
-	public void knife9Move()
+	public void knife6Move()
 	{
 		GameObject.Find("o1").GetComponent<tk2dSprite>().transform.parent=null;
 		GameObject.Find("o1").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0f);
@@ -96,15 +96,15 @@ public class KnifeMover : MonoBehaviour {
 		downArrow(GameObject.Find(piece).transform.position.x,GameObject.Find(piece).transform.position.y+1f);
 		GameObject.Find(piece).AddComponent<distance_formula3>();
 	}
-	public void K1S()
+	public void K1Placed()
 	{
 		Invoke("k2Drag",0.3f);
 	}
-	public void K2S()
+	public void K2Placed()
 	{
 		Invoke("k3Drag",0.3f);
 	}
-	public void K3S()
+	public void K3Placed()
 	{
 		next1();
 	}

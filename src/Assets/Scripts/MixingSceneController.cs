@@ -64,7 +64,7 @@ public class MixingSceneController : MonoBehaviour {
 			  	if(fading==false)
 			  	{
 			  		fading=true;
-			  		StartCoroutine(opacitychangemeat());
+			  		StartCoroutine(changeOpacity());
 			  	}
 		}
 		else if(GameObject.Find("dp").transform.localPosition.x>-3.1f && barVal2==true)
@@ -158,7 +158,7 @@ public class MixingSceneController : MonoBehaviour {
 		GameObject.Find("machine").AddComponent<Drag1>();
   	}
 	
-	private IEnumerator opacitychangemeat()
+	private IEnumerator changeOpacity()
 	{
 		while(GameObject.Find("layer1").GetComponent<tk2dSprite>().color.a<1)
 		{
@@ -203,7 +203,7 @@ public class MixingSceneController : MonoBehaviour {
 	
 	public void MachineRotator1()
 	{
-		ResetIndicatorArrow(0,0);	
+		ShowIndicator(0,0);	
 		barmove();	
 	}
 	
@@ -235,7 +235,7 @@ public class MixingSceneController : MonoBehaviour {
 		Application.LoadLevel("scene5");	
 	}
 	
-	public void ResetIndicatorArrow(float pX,float pY)
+	public void ShowIndicator(float pX,float pY)
 	{
 		GameObject.Find("ind").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
 		

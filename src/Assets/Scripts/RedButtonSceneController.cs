@@ -64,7 +64,7 @@ public class RedButtonSceneController : MonoBehaviour {
 	{
 		GameObject.Find("b4a").GetComponent<tk2dSprite>().SetSprite("small");
 	}
-	public void indicatoin()
+	public void indication()
 	{
 		indi();
 		GameObject.Find("door").GetComponent<tk2dSprite>().SortingOrder=242;
@@ -83,7 +83,7 @@ public class RedButtonSceneController : MonoBehaviour {
 		GameObject.Find("red").GetComponent<tk2dButton>().enabled=true;
 		iTween.MoveTo(GameObject.Find("bar"), iTween.Hash("x",1.82f,"y",0.80f,"time",0.2f,"easetype",iTween.EaseType.linear ,"oncomplete","","oncompleteTarget",gameObject,"islocal",true));
 	}
-	public void lastt()
+	public void lastStep()
 	{
 		iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x",3.42f,"y",1f,"time",0.4f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","pt","oncompleteTarget",gameObject,"islocal",true));
 		GameObject.Find("pp").GetComponent<ParticleSystem>().Play();

@@ -22,7 +22,7 @@ public class SugarSceneController : MonoBehaviour {
 	iTween.MoveTo(GameObject.Find ("se"), iTween.Hash ("x", -4f, "y", 6.8f, "time", 0.02f, "easetype", iTween.EaseType.linear, "oncomplete", "" , "oncompleteTarget", gameObject, "islocal", true));
 	}
 	
-	public void FlourRotate()
+	public void SugarRotate()
 	{
 	iTween.RotateTo(GameObject.Find ("sugar"), iTween.Hash ("z", 60f, "easeType", "linear", "time", 0.8f, "oncomplete", "flourPrt" , "oncompleteTarget", gameObject));
 	iTween.MoveTo(GameObject.Find ("ssugar"), iTween.Hash ("x", -0.156f, "y", -0.84f, "time", 2f, "delay", 1.7f, "easetype", iTween.EaseType.linear, "oncomplete", "" , "oncompleteTarget", gameObject, "islocal", true));
@@ -52,7 +52,7 @@ public class SugarSceneController : MonoBehaviour {
 	GameObject.Find("bsugar").AddComponent<Drag1>();
 	}
 	
-	public void SodaRotate()
+	public void BrownSugarRotate()
 	{
 	iTween.RotateTo(GameObject.Find ("bsugar"), iTween.Hash ("z", 127f, "easeType", "linear", "time", 0.8f, "oncomplete", "sodaPrt" , "oncompleteTarget", gameObject));
 	iTween.MoveTo(GameObject.Find ("blayer"), iTween.Hash ("x", 0.35f, "y", -0.78f, "time", 2f, "delay", 1.7f, "easetype", iTween.EaseType.linear, "oncomplete", "" , "oncompleteTarget", gameObject, "islocal", true));

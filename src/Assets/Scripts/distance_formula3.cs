@@ -30,7 +30,7 @@ public class distance_formula3  : MonoBehaviour {
                         GameManager.Instance.CakePiecesPlaced++;
                         if (GameManager.Instance.CakePiecesPlaced == 1)
                         {
-                            GameObject.Find("s10").GetComponent<KnifeMover>().K1S();
+                            GameObject.Find("s10").GetComponent<KnifeMover>().K1Placed();
                            
                             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                             GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
@@ -39,14 +39,14 @@ public class distance_formula3  : MonoBehaviour {
                         if (GameManager.Instance.CakePiecesPlaced == 2)
                         {
                             
-                            GameObject.Find("s10").GetComponent<KnifeMover>().K2S();
+                            GameObject.Find("s10").GetComponent<KnifeMover>().K2Placed();
                             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                             GameObject.Find("pp").GetComponent<ParticleSystem>().Play();
                             GameObject.Find("o").GetComponent<AudioSource>().Play();
                         }
                         if (GameManager.Instance.CakePiecesPlaced == 3)
                         {
-                            GameObject.Find("s10").GetComponent<KnifeMover>().K3S();
+                            GameObject.Find("s10").GetComponent<KnifeMover>().K3Placed();
                             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                             GameObject.Find("o").GetComponent<AudioSource>().Play();
                         }
