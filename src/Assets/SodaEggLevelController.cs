@@ -3,12 +3,12 @@ using System.Collections;
 
 public class SodaEggLevelController : MonoBehaviour
 {
-    int c1;
+    int eggCount;
 
     // Use this for initialization
     void Start()
     {
-        c1 = 0;
+        eggCount = 0;
 		this.downArrow(-3.16f, 0);
         TsAdsManager.ShowAdmobInterstitial();
     }
@@ -27,10 +27,10 @@ public class SodaEggLevelController : MonoBehaviour
 
     void Update()
     {
-        if (c1 == 2) {
+        if (eggCount == 2) {
             next1();
-            c1 = 8;
-            print(c1);
+            eggCount = 8;
+            print(eggCount);
 		}
     }
 
@@ -141,7 +141,7 @@ public class SodaEggLevelController : MonoBehaviour
         GameObject.Find("egg1").GetComponent<tk2dSprite>().transform.parent = null;
         iTween.MoveTo(GameObject.Find("egg1"), iTween.Hash("x", -6, "y", 0.52f, "time", 0.2f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompleteTarget", this.gameObject, "islocal", true));
         iTween.MoveTo(GameObject.Find("s1"), iTween.Hash("x", 6, "y", -1.24f, "time", 0.2f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompleteTarget", this.gameObject, "islocal", true));
-        c1++;
+        eggCount++;
     }
 
     public void egg2rotate()
@@ -184,7 +184,7 @@ public class SodaEggLevelController : MonoBehaviour
         GameObject.Find("egg2").GetComponent<tk2dSprite>().transform.parent = null;
         iTween.MoveTo(GameObject.Find("egg2"), iTween.Hash("x", -6, "y", 0.52f, "time", 0.2f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompleteTarget", this.gameObject, "islocal", true));
         iTween.MoveTo(GameObject.Find("s2"), iTween.Hash("x", 6, "y", -1.24f, "time", 0.2f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompleteTarget", this.gameObject, "islocal", true));
-        c1++;
+        eggCount++;
     }
 
     void next1()

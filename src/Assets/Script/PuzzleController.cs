@@ -3,21 +3,21 @@ using UnityEngine.UI;
 
 public class PuzzleController : MonoBehaviour 
 {
-	bool counter1;
-	bool counter2;
-	bool counter3;
-	bool counter4;
-	bool counter5;
+	bool picked1;
+	bool picked2;
+	bool picked3;
+	bool picked4;
+	bool picked5;
 	int firstPickCount;
 	int fourthPickCount;
 	// Use this for initialization
 	void Start () 
 	{
-		counter1 = false;
-		counter2 = false;
-		counter3 = false;
-		counter4 = false;
-		counter5 = false;
+		picked1 = false;
+		picked2 = false;
+		picked3 = false;
+		picked4 = false;
+		picked5 = false;
 		firstPickCount=0;
 		fourthPickCount=0;
 		iTween.Resume (GameObject.Find("b1"));
@@ -32,14 +32,14 @@ public class PuzzleController : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (counter1== true && counter2== true && counter3== true && counter4== true && counter5== true  )
+		if (picked1== true && picked2== true && picked3== true && picked4== true && picked5== true  )
 		{
 			iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",1.8,"y",1.5, "time", .4, "easetype",iTween.EaseType.easeInOutCirc,"oncomplete", "pt",  "oncompleteTarget", gameObject,"islocal",true ));
-			counter1=false ;
-			counter2=false ;
-			counter3=false ;
-			counter4=false ;
-			counter5=false ;
+			picked1=false ;
+			picked2=false ;
+			picked3=false ;
+			picked4=false ;
+			picked5=false ;
 		}
 
 	}
@@ -115,7 +115,7 @@ public class PuzzleController : MonoBehaviour
 
 	void br1(int num1)
 	{
-		counter1=true ;
+		picked1=true ;
 
 		firstPickCount++;
 		GameManager.Instance.PickOne = num1 ;
@@ -152,7 +152,7 @@ public class PuzzleController : MonoBehaviour
 	}
 	void br2(int num2)
 	{
-		counter2 = true ;
+		picked2 = true ;
 		GameObject.Find ("b3").GetComponent<tk2dButton>().enabled = true ;
 		GameObject.Find ("b3").AddComponent<ScaleBtnEffect>();
 		
@@ -193,7 +193,7 @@ public class PuzzleController : MonoBehaviour
 	}
 	void br3(int num3)
 	{
-		counter3 =true ;
+		picked3 =true ;
 		iTween.Resume (GameObject.Find("b5"));
 		iTween.Resume (GameObject.Find("b4"));
 		iTween.Resume (GameObject.Find("b3"));
@@ -233,7 +233,7 @@ public class PuzzleController : MonoBehaviour
 	}
 	void br4(int num4)
 	{
-		counter4=true ;
+		picked4=true ;
 		fourthPickCount++;
 		iTween.Resume (GameObject.Find("b1"));
 		iTween.Resume (GameObject.Find("b2"));
@@ -270,7 +270,7 @@ public class PuzzleController : MonoBehaviour
 	}
 	void br5(int num5)
 	{
-		counter5 = true ;
+		picked5 = true ;
 		iTween.Resume (GameObject.Find("b1"));
 		iTween.Resume (GameObject.Find("b2"));
 		iTween.Resume (GameObject.Find("b3"));

@@ -4,14 +4,14 @@ using System.Collections;
 public class KitchenSceneController : MonoBehaviour {
 
 	int cn;
-	bool cnw;
+	bool blendDone;
 	bool fading;
 	public static bool barVal;
 	public static bool barVal2;
 	int counter1,counter2;
 	void Start () {
 		cn=0;
-		cnw=false;
+		blendDone=false;
 		counter1=0;
 		downArrow(2.55f,-0.28f);
 		GameObject.Find("pan").AddComponent<Drag1>();
@@ -22,11 +22,11 @@ public class KitchenSceneController : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if(GameObject.Find("dp").transform.localPosition.x >=0 && cnw==false)
+		if(GameObject.Find("dp").transform.localPosition.x >=0 && blendDone==false)
 		{
 			barVal=false;
 			barVal2=false;
-			cnw=true;
+			blendDone=true;
 			GameObject.Find("ind").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0f);
 			GameObject.Find("cho").GetComponent<tk2dSpriteAnimator>().Stop();
 			GameObject.Find("bled").GetComponent<tk2dSpriteAnimator>().Stop();
@@ -188,7 +188,7 @@ public class KitchenSceneController : MonoBehaviour {
 	void pt()
 	{
 		GameObject.Find("part").GetComponent<ParticleSystem>().Play();
-		cnw=true;
+		blendDone=true;
 		GameObject.Find("psound").GetComponent<AudioSource>().Play();
 	}
 	public void downArrow(float pX,float pY)

@@ -5,7 +5,7 @@ public class MixingSceneController : MonoBehaviour {
 
 	private int cn;
 	private int fr;
-	private bool cnw;
+	private bool blendDone;
 	private bool fading;
 	public static bool barVal;
 	public static bool barVal2;
@@ -15,7 +15,7 @@ public class MixingSceneController : MonoBehaviour {
 	void Start () {
 	downArrow(-2.19f,-0.24f);
 		fr=0;
-		cnw=false;
+		blendDone=false;
 
 
 	}
@@ -34,11 +34,11 @@ public class MixingSceneController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	 if(GameObject.Find("dp").transform.localPosition.x>=0 &&  cnw==false)
+	 if(GameObject.Find("dp").transform.localPosition.x>=0 &&  blendDone==false)
 	{
 		barVal=false;
 		barVal2=false;
-		cnw=true;
+		blendDone=true;
 		
 		GameObject.Find("ind").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
 		GameObject.Find("layer1").GetComponent<tk2dSpriteAnimator>().Stop();
@@ -222,7 +222,7 @@ public class MixingSceneController : MonoBehaviour {
 	
 	private void pt()
 	{
-		cnw=true;
+		blendDone=true;
 		if(GameObject.Find("part").GetComponent<ParticleSystem>().isPlaying==false)
 		{
 		GameObject.Find("part").GetComponent<ParticleSystem>().Play();

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class RedButtonSceneController : MonoBehaviour {
 
-	int c;
-	bool v;
+	int counter;
+	bool baking;
 	void Start () {
-		c=0;
-		v=false;
+		counter=0;
+		baking=false;
 
 		GameObject.Find("b4a").AddComponent<ScaleBtnEffect>();
 		GameObject.Find("b4a").AddComponent<Drag1>();
@@ -16,17 +16,17 @@ public class RedButtonSceneController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(v)
+		if(baking)
 		{
 			if(GameObject.Find("dp").transform.localPosition.x >-0.13f)
 			{
-				v=false;
+				baking=false;
 				downArrow1(2.98f,-2.18f);
 				GameObject.Find("red").GetComponent<tk2dButton>().enabled=true;
 				Invoke("gy",0.08f);
 				GameObject.Find("bsound").GetComponent<AudioSource>().Play();
-				c++;
-				print(c);
+				counter++;
+				print(counter);
 			}
 		}
 	
@@ -38,7 +38,7 @@ public class RedButtonSceneController : MonoBehaviour {
 	}
 	void redbtn()
 	{
-		if(c==0)
+		if(counter==0)
 		{
 			GameObject.Find("red").GetComponent<tk2dButton>().enabled=false;
 			GameObject.Find("red").GetComponent<tk2dSprite>().SetSprite("Green");
@@ -47,9 +47,9 @@ public class RedButtonSceneController : MonoBehaviour {
 			GameObject.Find("csound").GetComponent<AudioSource>().Play();
 			GameObject.Find("door").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0f);
 			GameObject.Find("doora").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,1f);
-			v=true;
+			baking=true;
 		}
-		if(c==1)
+		if(counter==1)
 		{
 
 			GameObject.Find("red").GetComponent<tk2dButton>().enabled=false;
