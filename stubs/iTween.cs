@@ -88,7 +88,7 @@ public class iTween : MonoBehaviour
     {
         from = Current;
         to = args.ContainsKey("position") ? (Vector3)args["position"] : from;
-        if (kind == "rotateby") to = new Vector3(0, 0, 0);
+        if (kind == "rotateby") to = Vector3.zero;
         if (args.ContainsKey("x")) to.x = Number(args["x"]);
         if (args.ContainsKey("y")) to.y = Number(args["y"]);
         if (args.ContainsKey("z")) to.z = Number(args["z"]);

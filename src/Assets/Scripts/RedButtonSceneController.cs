@@ -114,10 +114,10 @@ public class RedButtonSceneController : MonoBehaviour {
 	{
 		GameObject.Find("Arrow").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0);
 		iTween.Stop(GameObject.Find("Arrow"));
-		if((GameObject.Find("Arrow").GetComponent<DownArrowEffect>()!=null))
-			Destroy((GameObject.Find("Arrow").GetComponent<DownArrowEffect>()));
-		if((GameObject.Find("Arrow").GetComponent<LeftArrowEffect>()!=null))
-			Destroy((GameObject.Find("Arrow").GetComponent<LeftArrowEffect>()));
+		if(GameObject.Find("Arrow").GetComponent<DownArrowEffect>()!=null)
+			Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
+		if(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>()!=null)
+			Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
 		GameObject.Find("Arrow").transform.position=new Vector3(pX,pY);
 		GameObject.Find("Arrow").AddComponent<DownArrowEffect>();
 		GameObject.Find("Arrow").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,1);

@@ -152,18 +152,14 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public void InitializeUnityAds()
 	{
-		string ID=null;
-				ID= AndroidUnityIDLoc;
 		if(UnityEngine.Advertisements.Advertisement.isSupported)
 		{
-			UnityEngine.Advertisements.Advertisement.Initialize(ID);
+			UnityEngine.Advertisements.Advertisement.Initialize(AndroidUnityIDLoc);
 		}
 	}
 	public static void ShowUnityAd()
 
 	{	
-		string ID = null;
-		ID= AndroidUnityIDLoc;
 		if (UnityEngine.Advertisements.Advertisement.IsReady ()) {
 						UnityEngine.Advertisements.Advertisement.Show ();
 

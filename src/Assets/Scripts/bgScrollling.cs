@@ -9,9 +9,9 @@ public class bgScrollling : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         savedOffset = GetComponent<Renderer>().sharedMaterial.GetTextureOffset("_MainTex");
-        GameObject.Find("collision").GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder=50;
+        GameObject.Find("collision").GetComponent<Renderer>().sortingOrder=50;
         GameObject.Find("collision").GetComponent<ParticleSystem>().Play();
-        GameObject.Find("partical1").GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = 50;
+        GameObject.Find("partical1").GetComponent<Renderer>().sortingOrder = 50;
         GameObject.Find("partical1").GetComponent<ParticleSystem>().Play();
 	}
 	
