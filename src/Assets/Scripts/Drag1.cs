@@ -371,7 +371,7 @@ public class Drag1 : MonoBehaviour
                 iTween.Pause(GameObject.Find("machine"));
                 GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 GameObject.Find("machine").transform.localPosition = new Vector3(-.111f, .3352f, 0);
-                GameObject.Find("s4").GetComponent<MixingSceneController>().MachineRotator1();
+                GameObject.Find("s4").GetComponent<MixingSceneController>().MachinePlaced();
             }
         }
         if (gameObject.transform.name == "sugar")

@@ -46,7 +46,7 @@ public class Drag2 : MonoBehaviour {
 							iTween.Pause (GameObject.Find ("machine"));
 							GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
 							GameObject.Find ("machine").transform.localPosition = new Vector3 (-0.111f, 0.3352f, 0f);
-							GameObject.Find ("s6").GetComponent<KitchenSceneController>().MachineRotator1 ();
+							GameObject.Find ("s6").GetComponent<KitchenSceneController>().MachinePlaced ();
 						}
 					}
 				}

@@ -169,7 +169,7 @@ public class KitchenSceneController : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("bar"), iTween.Hash("x",-3.12f,"y",1.82f,"time",0.01f,"easetype",iTween.EaseType.linear ,"oncomplete","","oncompleteTarget",gameObject,"islocal",true));
 		GameObject.Find("machine").GetComponent<tk2dButton>().enabled=true;
 	}
-	public void MachineRotator1()
+	public void MachinePlaced()
 	{
 		ShowIndicator(0f,0f);
 		barmove();

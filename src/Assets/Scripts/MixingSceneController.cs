@@ -201,7 +201,7 @@ public class MixingSceneController : MonoBehaviour {
 	    GameObject.Find ("machine").GetComponent<tk2dButton>().enabled=true;	
 	}
 	
-	public void MachineRotator1()
+	public void MachinePlaced()
 	{
 		ShowIndicator(0,0);	
 		barmove();	
